@@ -1,0 +1,42 @@
+using Newtonsoft.Json;
+
+namespace ActualizaGruposDeIngles.Objects
+{
+    // Objeto para agregar un profesor si no existe
+    public class Profesor
+    {
+        [JsonProperty("nombre")]
+        public string Nombre { get; set; }
+
+        [JsonProperty("apellidoPaterno")]
+        public string ApellidoPaterno { get; set; }
+
+        [JsonProperty("apellidoMaterno")]
+        public string ApellidoMaterno { get; set; }
+
+        [JsonProperty("rpe")]
+        public string Rpe { get; set; }
+
+        // Se llama cuando se asegura que se busco correctamente. Arregla los caracteres especiales de ZALTANO
+        public void CorregirInformacion()
+        {
+            Nombre = RemoverCaracteresEspeciales(Nombre);
+            ApellidoPaterno = RemoverCaracteresEspeciales(ApellidoPaterno);
+            ApellidoMaterno = RemoverCaracteresEspeciales(ApellidoMaterno);
+        }
+
+        private static string RemoverCaracteresEspeciales(string texto)
+        {
+            // Order matters: earlier, shorter patterns are replaced first and can change text that
+            // a later, longer pattern would have matched.
+            return texto.Replace("Ã", "A").Replace("Ñ","N")
+                .Replace("Ã‘", "N").Replace("AÌ‰","A")
+                .Replace("CÌ¦","O").Replace("ENÌŒ","EN")
+                .Replace("ÌŠ","O").Replace("UÌˆ","U")
+                .Replace("Ã","I").Replace("EÌ","E")
+                .Replace("IÌ","I").Replace("Ì€","A")
+                .Replace("IÌ‡","I").Replace("AÌ§","A")
+                .Replace("Y FICTICIO","Y FICTICIA").Trim();
+        }
+    }
+}
