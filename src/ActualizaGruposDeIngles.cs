@@ -13,7 +13,7 @@ namespace ActualizaGruposDeIngles
     /// Process-wide session state shared by every form; values stay empty strings until set, and
     /// ReiniciarInformacion returns them to these defaults.
     /// </summary>
-    internal static class Informacion
+    internal static partial class Informacion
     {
         #region Campos
         public static bool Prueba = true;
@@ -59,8 +59,9 @@ namespace ActualizaGruposDeIngles
         #region Metodos de Consulta
         public static string RetornarTextoMaterias()
         {
-            // Joins subject keys with commas and no spaces; an empty set yields an empty string.
-            return string.Join(",", MateriasIngles.Select(m => m.Clave).ToArray());
+            // Quotes each key and joins them with commas ('I101','I102'), for SQL IN lists; an empty
+            // set yields an empty string.
+            return string.Join(",", MateriasIngles.Select(m => "'" + m.Clave + "'").ToArray());
         }
         public static short NumeroPeriodo()
         {

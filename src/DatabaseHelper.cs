@@ -439,7 +439,7 @@ namespace ActualizaGruposDeIngles
         /// <summary>
         /// A group counts as empty when no enrolment row matches it in the same cycle and period;
         /// the LEFT JOIN leaves clave_unica null, so COUNT is 0. Only English subjects are
-        /// considered, but the DELETE filters on cycle, period, subject and group.
+        /// considered, and the DELETE removes only those groups' rows in the cycle and period.
         /// </summary>
         internal static void EliminarGruposVacios()                                                     // Elimina todos los grupos vacíos de inglés
         {
@@ -477,8 +477,8 @@ namespace ActualizaGruposDeIngles
 		                                 SELECT 1 
 		                                 FROM GruposVacios GV
 		                                 WHERE
-		                                 clave_materia = GV.clave_materia
-		                                 AND clave_grupo = GV.clave_grupo
+		                                 ProfesoresMateriasHorario.clave_materia = GV.clave_materia
+		                                 AND ProfesoresMateriasHorario.clave_grupo = GV.clave_grupo
 	                                 )";
             ConsultaDatos(ref dt, textoQuery);
         }

@@ -185,11 +185,9 @@ namespace ActualizaGruposDeIngles
             {
                 salones += ClaveSalon.Trim() + " ";
             }
-            // String.Trim returns a new string, so these calls leave horas, dias and salones
-            // unchanged.
-            horas.Trim();
-            dias.Trim();
-            salones.Trim();
+            horas = horas.Trim();
+            dias = dias.Trim();
+            salones = salones.Trim();
         }
         private string LimpiarSaltos(string texto) {
             return texto.Replace("\r\n", " ");

@@ -20,6 +20,7 @@ namespace ActualizaGruposDeIngles
         
         MensajeZALTANO() { }
 
+        [JsonConstructor]
         MensajeZALTANO(int codigo, string mensaje)
         {
             Codigo = codigo;

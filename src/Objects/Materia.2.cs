@@ -6,10 +6,9 @@ namespace ActualizaGruposDeIngles.Objects
     /// Immutable English subject; no equality override, so the HashSet only rejects the same
     /// instance, not a repeated key.
     /// </summary>
-    class Materia
+    partial class Materia
     {
         public Int16 Nivel { get; }
-        public string Nombre { get; }
         public string Clave { get; }
 
         public Materia(string clave, string nombre, Int16 nivel)

@@ -4,7 +4,7 @@ using System.Security.Cryptography.X509Certificates;
 namespace ActualizaGruposDeIngles.Objects
 {
     // Objeto que contiene las materias que contempla el proceso de ingles
-    public class Materia
+    public partial class Materia
     {
         public string ClaveMateria { get; set; }
         public string Nombre { get; set; }

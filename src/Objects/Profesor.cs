@@ -23,6 +23,9 @@ namespace ActualizaGruposDeIngles.Objects
             Nombre = RemoverCaracteresEspeciales(Nombre);
             ApellidoPaterno = RemoverCaracteresEspeciales(ApellidoPaterno);
             ApellidoMaterno = RemoverCaracteresEspeciales(ApellidoMaterno);
+            // Strips leading zeros so "00123" becomes "123"; an all-zero value becomes empty, and
+            // a null Rpe throws.
+            Rpe = Rpe.TrimStart('0');
         }
 
         private static string RemoverCaracteresEspeciales(string texto)
