@@ -1,0 +1,62 @@
+#!/usr/bin/env bash
+# Installs what is missing (Mono, Xvfb, PostgreSQL), loads a fresh sample database, starts the
+# SQL Server and ZALTANO stand-ins and Xvfb, and makes the Windows-account stand-in
+# FACULTAD\usuario. Sourced by start.sh and test.sh; leaves RAIZ and DISPLAY set.
+set -euo pipefail
+RAIZ=$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)
+export DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
+
+faltan=""
+command -v mono >/dev/null || faltan+=" mono-complete"
+command -v Xvfb >/dev/null || faltan+=" xvfb"
+ls /usr/lib/postgresql/*/bin/postgres >/dev/null 2>&1 || faltan+=" postgresql"
+if [ -n "$faltan" ]; then
+  apt-get update -qq
+  DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $faltan >/dev/null
+fi
+
+# PostgreSQL and the sample database, with the term that today falls in.
+pkill -f 'stubs/(SqlServer|Zaltano)/bin' 2>/dev/null || true
+version=$(ls /usr/lib/postgresql | sort -n | tail -1)
+pg_lsclusters -h | grep -q "^$version main" || pg_createcluster "$version" main >/dev/null
+pg_ctlcluster "$version" main start 2>/dev/null || true
+runuser -u postgres -- psql -q -v ON_ERROR_STOP=1 <<'SQL'
+DROP DATABASE IF EXISTS facultad WITH (FORCE);
+DO $$ BEGIN CREATE ROLE facultad LOGIN PASSWORD 'facultad'; EXCEPTION WHEN duplicate_object THEN NULL; END $$;
+CREATE DATABASE facultad OWNER facultad;
+SQL
+mes=$(date +%-m); anio=$(date +%Y)
+if [ "$mes" -ge 7 ]; then periodo=S1; ciclo="$anio-$((anio + 1))"; inicio="$anio-08-03"; fin="$anio-12-11"
+else periodo=S2; ciclo="$((anio - 1))-$anio"; inicio="$anio-01-19"; fin="$anio-06-05"; fi
+psql_facultad() { PGPASSWORD=facultad PGOPTIONS='-c search_path=dbo' psql -h 127.0.0.1 -U facultad -d facultad -q -v ON_ERROR_STOP=1 "$@"; }
+psql_facultad -c 'CREATE SCHEMA dbo'
+psql_facultad -f "$RAIZ/db/schema.sql"
+psql_facultad -v ciclo="$ciclo" -v periodo="$periodo" -v inicio="$inicio" -v fin="$fin" -f "$RAIZ/stubs/datos.sql"
+
+# The stand-ins.
+for stub in SqlServer Zaltano; do
+  dotnet build -v q -nologo -c Release "$RAIZ/stubs/$stub" -o "$RAIZ/stubs/$stub/bin/salida" >/dev/null
+done
+nohup "$RAIZ/stubs/SqlServer/bin/salida/SqlServer" 14330 >/tmp/sqlserver-stub.log 2>&1 &
+nohup "$RAIZ/stubs/Zaltano/bin/salida/Zaltano" "$RAIZ/stubs/Zaltano/datos.json" 18080 >/tmp/zaltano-stub.log 2>&1 &
+for puerto in 14330 18080; do
+  for _ in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/$puerto) 2>/dev/null && break; sleep 0.2; done
+done
+
+# A display for the windows.
+if [ -z "${DISPLAY:-}" ]; then
+  pgrep -f 'Xvfb :97' >/dev/null || { nohup Xvfb :97 -ac -screen 0 1280x1024x24 >/dev/null 2>&1 & sleep 1; }
+  export DISPLAY=:97
+fi
+
+# The Windows account: mono runs as FACULTAD\usuario in a working folder that holds the folder
+# named C:\Users\usuario\Documents.
+id 'FACULTAD\usuario' >/dev/null 2>&1 || useradd --badname -M 'FACULTAD\usuario'
+# Runs mono as FACULTAD\usuario in folder $1 (a copy of the build output); the rest are its arguments.
+como_usuario() {
+  local carpeta=$1; shift
+  mkdir -p "$carpeta/C:\\Users\\usuario\\Documents"
+  chmod -R a+rX "$carpeta"
+  chown -R 'FACULTAD\usuario' "$carpeta/C:\\Users\\usuario\\Documents"
+  (cd "$carpeta" && runuser -u 'FACULTAD\usuario' -- env HOME="$carpeta" DISPLAY="$DISPLAY" mono "$@")
+}
