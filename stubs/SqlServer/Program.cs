@@ -12,7 +12,7 @@ using NpgsqlTypes;
 int puerto = args.Length > 0 ? int.Parse(args[0]) : 14330;
 string cadena = Environment.GetEnvironmentVariable("FACULTAD_PG")
     ?? "Host=127.0.0.1;Username=facultad;Password=facultad;Database=facultad";
-var fuente = new NpgsqlDataSourceBuilder(cadena + ";Search Path=dbo,public").Build();
+var fuente = new NpgsqlDataSourceBuilder(cadena + ";Search Path=dbo,public;Include Error Detail=true").Build();
 using (var preparar = fuente.CreateCommand(@"DO $$ BEGIN
     CREATE FUNCTION dbo.concatena(text, text) RETURNS text AS 'SELECT $1 || $2' LANGUAGE SQL IMMUTABLE;
     CREATE OPERATOR dbo.+ (LEFTARG = text, RIGHTARG = text, FUNCTION = dbo.concatena);
@@ -174,9 +174,10 @@ class Sesion(TcpClient cliente, NpgsqlDataSource fuente)
         var w = new BinaryWriter(new MemoryStream());
         try
         {
-            using var comando = new NpgsqlCommand(Traductor.Traducir(sql, parametros.Select(p => p.Item1).ToList()), conexion);
-            foreach (var (_, valor) in parametros)
-                comando.Parameters.Add(new NpgsqlParameter { NpgsqlDbType = NpgsqlDbType.Unknown, Value = (object)valor ?? DBNull.Value });
+            var usados = new List<int>();
+            using var comando = new NpgsqlCommand(Traductor.Traducir(sql, parametros.Select(p => p.Item1).ToList(), usados), conexion);
+            foreach (int i in usados)
+                comando.Parameters.Add(new NpgsqlParameter { NpgsqlDbType = NpgsqlDbType.Unknown, Value = (object)parametros[i].Item2 ?? DBNull.Value });
             using var lector = comando.ExecuteReader();
             if (lector.FieldCount == 0)
             {
@@ -245,7 +246,9 @@ class Sesion(TcpClient cliente, NpgsqlDataSource fuente)
 // The T-SQL forms of the program's SQL, rewritten for PostgreSQL.
 static class Traductor
 {
-    public static string Traducir(string sql, List<string> nombres)
+    // Each use of a parameter becomes a positional parameter of its own ($1, $2, ...), listed in
+    // usados, so that PostgreSQL infers its type from that use alone, as SQL Server converts it.
+    public static string Traducir(string sql, List<string> nombres, List<int> usados)
     {
         string limite = null;
         sql = Regex.Replace(sql, @"\bTOP\s*\(\s*(\d+)\s*\)", m => { limite = m.Groups[1].Value; return ""; }, RegexOptions.IgnoreCase);
@@ -261,7 +264,9 @@ static class Traductor
         sql = Regex.Replace(sql, @"@(\w+)", m =>
         {
             int i = nombres.FindIndex(n => string.Equals(n, m.Value, StringComparison.OrdinalIgnoreCase));
-            return i < 0 ? m.Value : "$" + (i + 1);
+            if (i < 0) return m.Value;
+            usados.Add(i);
+            return "$" + usados.Count;
         });
         sql = sql.Trim().TrimEnd(';').Trim();
         return limite == null ? sql : sql + " LIMIT " + limite;
