@@ -247,9 +247,9 @@ namespace ActualizaGruposDeIngles
         {
             bool hayEmpalme = false;
             // Comparisons are strict. English 8:00–9:00 against 8:30–10:00 is a clash, because
-            // 8:00 < 8:30 and 9:00 > 8:30. Against 9:00–10:00 it is not, because touching ends do
-            // not overlap.
-            hayEmpalme = (inicioIngles == inicioMateria && finIngles == finMateria) || (inicioIngles < inicioMateria && finIngles > inicioMateria)
+            // 8:00 < 8:30 and 9:00 > 8:30, and so is any class that starts at the same hour.
+            // Against 9:00–10:00 it is not, because touching ends do not overlap.
+            hayEmpalme = (inicioIngles == inicioMateria) || (inicioIngles < inicioMateria && finIngles > inicioMateria)
                 || ((inicioIngles > inicioMateria && inicioIngles < finMateria));
             return hayEmpalme;
         }

@@ -337,7 +337,7 @@ namespace ActualizaGruposDeIngles
             if (!string.IsNullOrEmpty(AlumnosEmpalmados))
             {
                 //Crear ruta
-                string ruta = fileSystemWatcher1.Path + "\\" + Informacion.NombreDependencia + " - Alumnos con Inglés inscrito sólo en el ZALTANO por empalmes.txt";
+                string ruta = Path.Combine(fileSystemWatcher1.Path, Informacion.NombreDependencia + " - Alumnos con Inglés inscrito sólo en el ZALTANO por empalmes.txt");
 
                 //Grabar archivo
                 using (StreamWriter sw = File.CreateText(ruta))
