@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
-# Installs what is missing (Mono, Xvfb, PostgreSQL), loads a fresh sample database, starts the
-# SQL Server and ZALTANO stand-ins and Xvfb, and makes the Windows-account stand-in
-# FACULTAD\usuario. Sourced by start.sh and test.sh; leaves RAIZ and DISPLAY set.
+# Installs what is missing (Mono, Xvfb, PostgreSQL), loads the sample database (afresh when it is
+# missing or NUEVA_BASE=1), starts the SQL Server and ZALTANO stand-ins and Xvfb, and makes the
+# Windows-account stand-in FACULTAD\usuario. Sourced by start.sh and test.sh; leaves RAIZ and DISPLAY set.
 set -euo pipefail
 RAIZ=$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)
 export DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
@@ -20,18 +20,21 @@ pkill -f 'stubs/(SqlServer|Zaltano)/bin' 2>/dev/null || true
 version=$(ls /usr/lib/postgresql | sort -n | tail -1)
 pg_lsclusters -h | grep -q "^$version main" || pg_createcluster "$version" main >/dev/null
 pg_ctlcluster "$version" main start 2>/dev/null || true
-runuser -u postgres -- psql -q -v ON_ERROR_STOP=1 <<'SQL'
+existe=$(runuser -u postgres -- psql -tAc "SELECT 1 FROM pg_database WHERE datname = 'facultad'")
+if [ "${NUEVA_BASE:-0}" = 1 ] || [ -z "$existe" ]; then
+  runuser -u postgres -- psql -q -v ON_ERROR_STOP=1 <<'SQL'
 DROP DATABASE IF EXISTS facultad WITH (FORCE);
 DO $$ BEGIN CREATE ROLE facultad LOGIN PASSWORD 'facultad'; EXCEPTION WHEN duplicate_object THEN NULL; END $$;
 CREATE DATABASE facultad OWNER facultad;
 SQL
-mes=$(date +%-m); anio=$(date +%Y)
-if [ "$mes" -ge 7 ]; then periodo=S1; ciclo="$anio-$((anio + 1))"; inicio="$anio-08-03"; fin="$anio-12-11"
-else periodo=S2; ciclo="$((anio - 1))-$anio"; inicio="$anio-01-19"; fin="$anio-06-05"; fi
-psql_facultad() { PGPASSWORD=facultad PGOPTIONS='-c search_path=dbo' psql -h 127.0.0.1 -U facultad -d facultad -q -v ON_ERROR_STOP=1 "$@"; }
-psql_facultad -c 'CREATE SCHEMA dbo'
-psql_facultad -f "$RAIZ/db/schema.sql"
-psql_facultad -v ciclo="$ciclo" -v periodo="$periodo" -v inicio="$inicio" -v fin="$fin" -f "$RAIZ/stubs/datos.sql"
+  mes=$(date +%-m); anio=$(date +%Y)
+  if [ "$mes" -ge 7 ]; then periodo=S1; ciclo="$anio-$((anio + 1))"; inicio="$anio-08-03"; fin="$anio-12-11"
+  else periodo=S2; ciclo="$((anio - 1))-$anio"; inicio="$anio-01-19"; fin="$anio-06-05"; fi
+  psql_facultad() { PGPASSWORD=facultad PGOPTIONS='-c search_path=dbo' psql -h 127.0.0.1 -U facultad -d facultad -q -v ON_ERROR_STOP=1 "$@"; }
+  psql_facultad -c 'CREATE SCHEMA dbo'
+  psql_facultad -f "$RAIZ/db/schema.sql"
+  psql_facultad -v ciclo="$ciclo" -v periodo="$periodo" -v inicio="$inicio" -v fin="$fin" -f "$RAIZ/stubs/datos.sql"
+fi
 
 # The stand-ins.
 for stub in SqlServer Zaltano; do

@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Builds the program and its tests and runs them under Mono as FACULTAD\usuario, against a fresh
 # sample database and the stand-ins.
-source "$(dirname "$0")/servicios.sh"
+NUEVA_BASE=1 source "$(dirname "$0")/servicios.sh"
 dotnet build -v q -nologo "$RAIZ/tests/ActualizaGruposDeIngles.Tests" >/dev/null
 paquetes=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 carpeta=$(mktemp -d)

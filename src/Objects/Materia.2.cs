@@ -3,7 +3,7 @@ using System;
 namespace ActualizaGruposDeIngles.Objects
 {
     /// <summary>
-    /// Immutable English subject; no equality override, so the HashSet only rejects the same
+    /// English subject; no equality override, so the HashSet only rejects the same
     /// instance, not a repeated key.
     /// </summary>
     partial class Materia
