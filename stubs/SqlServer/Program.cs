@@ -221,7 +221,7 @@ class Sesion(TcpClient cliente, NpgsqlDataSource fuente)
             }
             w.Write(Done(0xFD, 0x10, 0xC1, filas));
         }
-        catch (Exception e) when (e is NpgsqlException or NotSupportedException or InvalidOperationException)
+        catch (Exception e)
         {
             w = new BinaryWriter(new MemoryStream());
             var mensaje = Encoding.Unicode.GetBytes(e.Message);
