@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
-# Starts the program with its flags (/configurar, /actualizar, /eliminar, /alumno:CLAVE) on a
-# fresh sample database, with the stand-ins running.
+# Starts the program with its flags (/configurar, /actualizar, /eliminar, /alumno:CLAVE) on the
+# database it finds (the sample data afresh when missing or NUEVA_BASE=1), with the stand-ins running.
 source "$(dirname "$0")/servicios.sh"
 dotnet build -v q -nologo "$RAIZ/src" >/dev/null
 carpeta=$(mktemp -d)
