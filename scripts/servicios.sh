@@ -15,8 +15,16 @@ if [ -n "$faltan" ]; then
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $faltan >/dev/null
 fi
 
+# Ends the stand-ins of an earlier start by the ids they left, while each id still names that stand-in.
+for stub in SqlServer Zaltano; do
+  id=$(cat "$RAIZ/stubs/$stub/bin/pid" 2>/dev/null) || continue
+  if tr '\0' ' ' <"/proc/$id/cmdline" 2>/dev/null | grep -qF "$RAIZ/stubs/$stub/bin/"; then
+    kill "$id" 2>/dev/null || true
+    for _ in $(seq 50); do [ -e "/proc/$id" ] || break; sleep 0.1; done
+  fi
+done
+
 # PostgreSQL and the sample database, with the term that today falls in.
-pkill -f 'stubs/(SqlServer|Zaltano)/bin' 2>/dev/null || true
 version=$(ls /usr/lib/postgresql | sort -n | tail -1)
 pg_lsclusters -h | grep -q "^$version main" || pg_createcluster "$version" main >/dev/null
 pg_ctlcluster "$version" main start 2>/dev/null || true
@@ -41,7 +49,9 @@ for stub in SqlServer Zaltano; do
   dotnet build -v q -nologo -c Release "$RAIZ/stubs/$stub" -o "$RAIZ/stubs/$stub/bin/salida" >/dev/null
 done
 nohup "$RAIZ/stubs/SqlServer/bin/salida/SqlServer" 14330 >/tmp/sqlserver-stub.log 2>&1 &
+echo $! >"$RAIZ/stubs/SqlServer/bin/pid"
 nohup "$RAIZ/stubs/Zaltano/bin/salida/Zaltano" "$RAIZ/stubs/Zaltano/datos.json" 18080 >/tmp/zaltano-stub.log 2>&1 &
+echo $! >"$RAIZ/stubs/Zaltano/bin/pid"
 for puerto in 14330 18080; do
   for _ in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/$puerto) 2>/dev/null && break; sleep 0.2; done
 done
