@@ -2,6 +2,7 @@ using CompactaHorario;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 
 namespace ActualizaGruposDeIngles
 {
@@ -38,7 +39,7 @@ namespace ActualizaGruposDeIngles
             List<Alumno> AlumnosIngles = new List<Alumno>();
             DatabaseHelper.CargaUnAlumnoIngles(ref dt);
             AgregarAlumnosIngles(dt, AlumnosIngles);
-            return AlumnosIngles[0];
+            return AlumnosIngles.FirstOrDefault();
         }
 
         private void AgregarAlumnosIngles(DataTable dt, List<Alumno> AlumnosIngles)
@@ -80,8 +81,8 @@ namespace ActualizaGruposDeIngles
             string claveGrupo = "";
             string nombreMateria = "";
             // Both keys are empty here, so ComparaInscripcion adopts the stored row and the result
-            // is EXISTE whenever exactly one registration exists. The filled keys then feed the
-            // log and grid.
+            // is EXISTE whenever exactly one registration exists; two or more rows are INCORRECTO
+            // and are removed as well. The filled keys then feed the log and grid.
             Enumeradores.Registro registro = BuscarInscripcionAlumno(alumno, ref claveMateria, ref nombreMateria, ref claveGrupo);
             Enumeradores.Log log = Enumeradores.Log.SIN_INSCRIPCION;
             log = ProcesarAlumnoNoInscrito(alumno, registro);
@@ -137,7 +138,7 @@ namespace ActualizaGruposDeIngles
         private Enumeradores.Log ProcesarAlumnoNoInscrito(Alumno alumno, Enumeradores.Registro registro)
         {
             Enumeradores.Log log = Enumeradores.Log.SIN_INSCRIPCION;
-            if (registro == Enumeradores.Registro.EXISTE)
+            if (registro != Enumeradores.Registro.NO_EXISTE)
             {
                 EliminarInscripcion(alumno);
                 log = Enumeradores.Log.ELIMINO;

@@ -73,7 +73,7 @@ namespace ActualizaGruposDeIngles
             if (Informacion.claveAlumno == "")
             {
                 if (Informacion.ActualizarAlumnos)
-                    indices = new List<int> { 0, 2, 3, 4 };
+                    indices = new List<int> { 0, 1, 2, 3, 4 };
                 else
                     indices = new List<int> { 0, 1, 3 };
             }
@@ -138,8 +138,8 @@ namespace ActualizaGruposDeIngles
         {
             try
             {
-                // The cancellation check runs only between steps; inside a step, the Cancelado
-                // flag ends its loop early instead.
+                // The cancellation check runs between steps and once more after the last one;
+                // inside a step, the Cancelado flag ends its loop early instead.
                 foreach (var section in Procesos.Keys)
                 {
                     if (WorkerActualizarGrupos.CancellationPending)
@@ -174,6 +174,9 @@ namespace ActualizaGruposDeIngles
                             break;
                     }
                 }
+                // A stop asked for during the last step ends that step early, so the run counts as
+                // cancelled too.
+                e.Cancel = WorkerActualizarGrupos.CancellationPending;
             }
             catch (Exception)
             {
@@ -440,13 +443,18 @@ namespace ActualizaGruposDeIngles
             else
             {
                 Alumno alumno = ActualizadorAlumnos.CargarAlumnoIngles();
-                var grupoAlumno = CargarGrupoAlumno(alumno);
+                // A key with no active student row loads no student, and then no group.
+                var grupoAlumno = alumno != null ? CargarGrupoAlumno(alumno) : null;
                 // A cancelled or unenrolled lookup returns a Grupo with no ClaveMateria, and such
                 // a Grupo is never added.
-                if (grupoAlumno != null && grupoAlumno.ClaveMateria != null)
+                if (grupoAlumno != null && !string.IsNullOrEmpty(grupoAlumno.ClaveMateria))
                     gruposZALTANOInscripcion.Add(grupoAlumno);
             }
-            // Groups already in the ZALTANO list with the same group and subject are not added twice.
+            // Groups already in the ZALTANO list with the same group and subject are not added twice;
+            // the listed group takes their students instead.
+            foreach (Grupo grupo in gruposZALTANOInscripcion)
+                GruposInglesZALTANO.Where(g => g.ClaveGrupo == grupo.ClaveGrupo && g.ClaveMateria == grupo.ClaveMateria)
+                                   .ToList().ForEach(g => g.Alumnos.AddRange(grupo.Alumnos));
             GruposInglesZALTANO.AddRange(gruposZALTANOInscripcion
                                       .Where(a => !GruposInglesZALTANO.Any(g => g.ClaveGrupo == a.ClaveGrupo
                                       && g.ClaveMateria == a.ClaveMateria)));
@@ -505,7 +513,7 @@ namespace ActualizaGruposDeIngles
                 grupoAlumno.Alumnos.Add(alumno);
             else
                 ActualizadorAlumnos.ActualizarAlumnoNoInscrito(alumno);
-            CalcularAvanceSeccion(1, 1);
+            CalcularAvanceSeccion(0, 1);
             if (Cancelado)
                 return new Grupo();
             return grupoAlumno;
@@ -598,7 +606,7 @@ namespace ActualizaGruposDeIngles
         private void EliminarGruposVacios()
         {
             DatabaseHelper.EliminarGruposVacios();
-            CalcularAvanceSeccion(1, 1);
+            CalcularAvanceSeccion(0, 1);
         }
 
         private void AgruparHorarioJson(ref string json)

@@ -84,8 +84,11 @@ namespace ActualizaGruposDeIngles
         {
             // Counters are reset before loading, so the labels count only this run.
             ReiniciaContadores();            
-            CargandoDatos();
-            actualizadorGrupos.ProcesarGrupos();
+            // A failed load runs nothing and gives Comenzar back.
+            if (CargandoDatos())
+                actualizadorGrupos.ProcesarGrupos();
+            else
+                ProcesoDisponible(true);
         }
 
         private void ReiniciaContadores()
@@ -96,7 +99,7 @@ namespace ActualizaGruposDeIngles
             AlumnosPreinscritos = 0;
         }
 
-        private void CargandoDatos()
+        private bool CargandoDatos()
         {
             //Cargar todos los datos necesarios y iniciar el proceso
             string mensaje = "";
@@ -114,12 +117,15 @@ namespace ActualizaGruposDeIngles
             if (mensaje != "")
             {
                 MostrarMensajeError(mensaje);
+                return false;
             }
             else if (Informacion.InicioSemestre == "" || Informacion.FinSemestre == "") //Si no se han cargado los datos (por que estan mal dados de alta en el ZALTANO)
             {
                 string mensajeError = "No se han encontrado datos para el ciclo: " + Informacion.ClaveCicloEscolar + " " + Informacion.Periodo;
                 MostrarMensajeError(mensajeError);
+                return false;
             }
+            return true;
         }
 
         private void ActualizaDgvGruposActualizados(Grupo g, string estatus)

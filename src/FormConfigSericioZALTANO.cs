@@ -91,16 +91,18 @@ namespace ActualizaGruposDeIngles
         /// <param name="txt_consulta"></param>
         private void consultaDatos(ref DataTable consulta, string txt_consulta)
         {
-            // The caller's catch handles exceptions. An exception raised before line 202 skips
-            // Close and Dispose here.
-            SqlConnection conexion = new SqlConnection(CADENA_CONEXION);
-            SqlCommand comando = new SqlCommand(txt_consulta, conexion);
-
-            conexion.Open();
-            SqlDataAdapter adapBDMovInformacion = new SqlDataAdapter(comando);
-            adapBDMovInformacion.Fill(consulta);
-            conexion.Close();
-            adapBDMovInformacion.Dispose();
+            // The caller's catch handles exceptions. The using blocks release the connection,
+            // command and adapter even when Open or Fill throws.
+            using (SqlConnection conexion = new SqlConnection(CADENA_CONEXION))
+            using (SqlCommand comando = new SqlCommand(txt_consulta, conexion))
+            {
+                conexion.Open();
+                using (SqlDataAdapter adapBDMovInformacion = new SqlDataAdapter(comando))
+                {
+                    adapBDMovInformacion.Fill(consulta);
+                }
+                conexion.Close();
+            }
         }
     }
 }

@@ -30,15 +30,15 @@ namespace ActualizaGruposDeIngles.Objects
 
         private static string RemoverCaracteresEspeciales(string texto)
         {
-            // Order matters: earlier, shorter patterns are replaced first and can change text that
-            // a later, longer pattern would have matched.
-            return texto.Replace("Ã", "A").Replace("Ñ","N")
-                .Replace("Ã‘", "N").Replace("AÌ‰","A")
+            // Order matters: a longer pattern comes before any shorter one inside it, which would
+            // otherwise change its text first.
+            return texto.Replace("Ã‘", "N").Replace("Ã", "A").Replace("Ñ","N")
+                .Replace("AÌ‰","A")
                 .Replace("CÌ¦","O").Replace("ENÌŒ","EN")
                 .Replace("ÌŠ","O").Replace("UÌˆ","U")
                 .Replace("Ã","I").Replace("EÌ","E")
-                .Replace("IÌ","I").Replace("Ì€","A")
-                .Replace("IÌ‡","I").Replace("AÌ§","A")
+                .Replace("IÌ‡","I").Replace("IÌ","I")
+                .Replace("Ì€","A").Replace("AÌ§","A")
                 .Replace("Y FICTICIO","Y FICTICIA").Trim();
         }
     }

@@ -62,7 +62,7 @@ namespace ActualizaGruposDeIngles.Tests
 
         // Carga los datos como FormActualizaGposIngles.CargandoDatos y corre el proceso hasta su fin.
         public static Ejecucion Correr(bool actualizar = false, bool eliminar = false, string alumno = "",
-            Action<ActualizadorGrupos> alPrimerGrupo = null)
+            Action<ActualizadorGrupos> alPrimerGrupo = null, Action<ActualizadorGrupos> alPrimerCambio = null)
         {
             Informacion.ReiniciarInformacion();
             Informacion.ActualizarAlumnos = actualizar;
@@ -86,7 +86,11 @@ namespace ActualizaGruposDeIngles.Tests
                 if (r.Originales.Count == 0) alPrimerGrupo?.Invoke(actualizador);
                 r.Originales.Add(g.ClaveMateria + "-" + g.ClaveGrupo);
             };
-            actualizador.ActualizaDgvGruposActualizados += (g, estatus) => r.Actualizados.Add(g.ClaveMateria + "-" + g.ClaveGrupo + " " + estatus);
+            actualizador.ActualizaDgvGruposActualizados += (g, estatus) =>
+            {
+                if (r.Actualizados.Count == 0) alPrimerCambio?.Invoke(actualizador);
+                r.Actualizados.Add(g.ClaveMateria + "-" + g.ClaveGrupo + " " + estatus);
+            };
             actualizador.ActualizaDgvAlumnosEncontrados += clave => { };
             actualizador.ActualizaDgvAlumnosActualizados += (a, materia, grupo, log) => r.Alumnos.Add(a.ClaveUnica + " " + grupo + " " + log);
             actualizador.ProgresoFinalizado += (tipo, texto) =>

@@ -59,8 +59,10 @@ namespace ActualizaGruposDeIngles.Tests
             ReiniciarBase();
             Consulta("DELETE FROM dbo.CiclosEscolares");
             FormActualizaGposIngles ventana = new FormActualizaGposIngles(false, false, true);
-            Assert.Contains(CerrandoMensajes(() => Llamar(ventana, "CargandoDatos")),
+            Assert.Contains(CerrandoMensajes(() => Llamar(ventana, "BtnComenzar_Click", null, EventArgs.Empty)),
                 m => m.Contains("No se han encontrado datos para el ciclo: " + Informacion.ClaveCicloEscolar + " " + Informacion.Periodo));
+            // Nothing runs on the failed load, and Comenzar is given back.
+            Assert.True(Control<Button>(ventana, "btnComenzar").Enabled);
 
             Consulta("DELETE FROM dbo.Facultad");
             Assert.Contains(CerrandoMensajes(() => Llamar(ventana, "CargandoDatos")), m => m.StartsWith("ERROR") && m.Contains("position 0"));

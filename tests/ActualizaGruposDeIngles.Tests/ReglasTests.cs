@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using ActualizaGruposDeIngles.Objects;
 using CompactaHorario;
 using Xunit;
 
@@ -56,6 +57,15 @@ namespace ActualizaGruposDeIngles.Tests
             Assert.Equal("0", new Grupo(Fila("1", "7.00", "9.00", "755123")).RpeProfesor);
             Assert.Equal("0", new Grupo(Fila("1", "7.00", "9.00", "")).RpeProfesor);
             Assert.Equal("Z9", new Grupo(Fila("1", "7.00", "9.00", salon: "Z 9")).ClaveSalon);
+        }
+
+        [Fact]
+        public void Profesor_CorrigeLosNombresMalCodificados()
+        {
+            Profesor profesor = new Profesor { Nombre = "MARIA", ApellidoPaterno = "MUÃ‘OZ", ApellidoMaterno = "SOTO", Rpe = "000456" };
+            profesor.CorregirInformacion();
+
+            Assert.Equal("MARIA MUNOZ SOTO 456", profesor.Nombre + " " + profesor.ApellidoPaterno + " " + profesor.ApellidoMaterno + " " + profesor.Rpe);
         }
 
         [Fact]

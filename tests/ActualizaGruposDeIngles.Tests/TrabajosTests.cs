@@ -43,6 +43,9 @@ namespace ActualizaGruposDeIngles.Tests
                 Filas("SELECT clave_unica, clave_materia, clave_grupo, id_estado_log, error FROM LogInscripciones ORDER BY clave_unica"));
             Assert.Equal(new[] { "2 1" }, Filas("SELECT num_oportunidad, id_tipo_modalidad FROM AlumnosInscripciones WHERE clave_unica = 'A002'"));
             Assert.StartsWith("Alumno A004:> la materia (M201) CALCULO I", r.Empalmes);
+            // The groups are compared with ZALTANO's whole list, not only the groups with students.
+            Assert.Contains("200 I102 03 B1 6 10.00 12.00", Filas(Grupos));
+            Assert.Contains("123 I101 01 A1 135 07.00 09.00", Filas(Grupos));
         }
 
         [Fact]
@@ -52,6 +55,9 @@ namespace ActualizaGruposDeIngles.Tests
             Assert.Equal(new[] { "A002 01 INSERTO" }, Correr(alumno: "A002").Alumnos);
             Assert.Equal(new[] { "A005 01 ELIMINO" }, Correr(alumno: "A005").Alumnos);
             Assert.Equal(new[] { "A006  SIN_INSCRIPCION" }, Correr(alumno: "A006").Alumnos);
+            Ejecucion desconocido = Correr(alumno: "A999");
+            Assert.Equal("El proceso finalizó correctamente.", desconocido.Mensaje);
+            Assert.Empty(desconocido.Alumnos);
 
             Assert.Equal(new[] { "A001 I101 01", "A002 I101 01", "A003 I101 01", "A004 M201 01" }, Filas(Inscripciones));
             Assert.Equal(new[] { "A002 3 usuario", "A005 4 usuario" },
@@ -76,6 +82,11 @@ namespace ActualizaGruposDeIngles.Tests
             Assert.Equal("La operación fue cancelada.", r.Mensaje);
             Assert.Empty(r.Actualizados);
             Assert.Equal(5, Filas(Grupos).Count);
+
+            // A stop during the last step ends the run as cancelled too.
+            r = Correr(alPrimerCambio: a => a.Detener());
+            Assert.Equal("La operación fue cancelada.", r.Mensaje);
+            Assert.Single(r.Actualizados);
         }
 
         [Fact]
