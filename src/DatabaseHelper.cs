@@ -25,20 +25,12 @@ namespace ActualizaGruposDeIngles
         /// <summary>
         /// Runs the text as given with no parameters, so any value concatenated into txt_consulta
         /// goes straight into the SQL. Rows are appended to the caller's table, which is not
-        /// cleared here. The using blocks release the connection even when Open or Fill throws.
+        /// cleared here. It hands on to the parameterised variant with none, whose using blocks
+        /// release the connection even when Open or Fill throws.
         /// </summary>
         internal static void ConsultaDatos(ref DataTable consulta, String txt_consulta)                // Ejecución de consultas
         {
-            using (SqlConnection conn = new SqlConnection(CADENA_CONEXION))                           // Se inicializa la conexión con la cadena de conexión
-            using (SqlCommand comando = new SqlCommand(txt_consulta, conn))                           // Se configura la consulta
-            {
-                conn.Open();                                                                           // Se abre la conexión
-                using (SqlDataAdapter Adaptador = new SqlDataAdapter(comando))                        // Se pasan los datos de la consulta a memoria; using libera el Adaptador
-                {
-                    Adaptador.Fill(consulta);                                                          // Se llena la tabla de acuerdo con los datos obtenidos
-                }
-                conn.Close();                                                                          // Se cierra la cadena de conexión
-            }
+            ConsultaDatos(ref consulta, txt_consulta, new SqlParameter[0]);
         }
         /// <summary>
         /// Parameterised variant; the using blocks close the connection even when Fill throws. Also
