@@ -5,7 +5,7 @@ using static ActualizaGruposDeIngles.Tests.Entorno;
 namespace ActualizaGruposDeIngles.Tests
 {
     // Cada proceso de la ventana principal, contra el doble de SQL Server y el de ZALTANO.
-    public class TrabajosTests
+    public class ProcesosTests
     {
         const string Grupos = "SELECT rpe_profesor, clave_materia, clave_grupo, clave_salon, dias, hora_inicio, hora_final FROM ProfesoresMateriasHorario ORDER BY clave_materia, clave_grupo, dias";
         const string Inscripciones = "SELECT clave_unica, clave_materia, clave_grupo FROM AlumnosInscripciones ORDER BY clave_unica";
