@@ -180,19 +180,19 @@ namespace ActualizaGruposDeIngles
 
         private Enumeradores.Registro ComparaInscripcion(Alumno alumno, ref string claveMateria, ref string nombreMateria, ref string claveGrupo, DataTable dtRegistros)
         {
-            string col1 = Convert.ToString(dtRegistros.Rows[0]["clave_materia"]);
-            string col2 = Convert.ToString(dtRegistros.Rows[0]["clave_grupo"]);
-            string col3 = Convert.ToString(dtRegistros.Rows[0]["nombre"]);
+            string materiaRegistrada = Convert.ToString(dtRegistros.Rows[0]["clave_materia"]);
+            string grupoRegistrado = Convert.ToString(dtRegistros.Rows[0]["clave_grupo"]);
+            string nombreRegistrado = Convert.ToString(dtRegistros.Rows[0]["nombre"]);
             // Two empty keys mean the caller has no target group, so the stored values become the
             // result.
             if (claveMateria == "" && claveGrupo == "")
             {
-                claveMateria = col1;
-                claveGrupo = col2;
-                nombreMateria = col3;
+                claveMateria = materiaRegistrada;
+                claveGrupo = grupoRegistrado;
+                nombreMateria = nombreRegistrado;
             }
             // The stored name is not compared. A match on subject and group is enough for EXISTE.
-            if (claveMateria != col1 || claveGrupo != col2)
+            if (claveMateria != materiaRegistrada || claveGrupo != grupoRegistrado)
                 return Enumeradores.Registro.INCORRECTO;
             else
                 return Enumeradores.Registro.EXISTE;

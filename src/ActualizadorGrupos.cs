@@ -283,12 +283,12 @@ namespace ActualizaGruposDeIngles
         {
             try
             {
-                cServicioZALTANO cServicioZALTANO = new cServicioZALTANO(Informacion.Prueba);
-                string json = cServicioZALTANO.ListaGrupos(Informacion.IdDependencia);
+                cServicioZALTANO servicioZALTANO = new cServicioZALTANO(Informacion.Prueba);
+                string json = servicioZALTANO.ListaGrupos(Informacion.IdDependencia);
                 // The horario wrapper must be added to the JSON before it is deserialised, so the
                 // day hours end up inside each Grupo's Horario.
                 AgruparHorarioJson(ref json);
-                object contenidoJson = cServicioZALTANO.DeserializarJson<List<Grupo>>(json);
+                object contenidoJson = servicioZALTANO.DeserializarJson<List<Grupo>>(json);
                 if (contenidoJson is List<Grupo>)
                 {
                     GruposInglesZALTANO = (List<Grupo>)contenidoJson;
@@ -334,7 +334,7 @@ namespace ActualizaGruposDeIngles
 
             // The total counts deletions and additions together, so progress runs across both
             // loops in a single share.
-            int totalEliminar = gruposAAgregar.Count + gruposAEliminar.Count;
+            int totalCambios = gruposAAgregar.Count + gruposAEliminar.Count;
 
             #region Eliminar - Agregar Grupos
             // Deleted groups are removed before groups are added, so a changed group is re-added
@@ -343,7 +343,7 @@ namespace ActualizaGruposDeIngles
             {
                 var item = gruposAEliminar[i];
                 EliminarGrupos(item);
-                CalcularAvanceSeccion(i, totalEliminar);
+                CalcularAvanceSeccion(i, totalCambios);
                 if (Cancelado)
                     return;
             }
@@ -352,7 +352,7 @@ namespace ActualizaGruposDeIngles
             {
                 Grupo item = gruposAAgregar[i];
                 AgregarGrupo(item);
-                CalcularAvanceSeccion(i + gruposAEliminar.Count, totalEliminar);
+                CalcularAvanceSeccion(i + gruposAEliminar.Count, totalCambios);
                 if (Cancelado)
                     return;
             }
@@ -464,9 +464,9 @@ namespace ActualizaGruposDeIngles
         {
             try
             {
-                cServicioZALTANO cServicioZALTANO = new cServicioZALTANO(Informacion.Prueba);
-                string jsonInscritos = cServicioZALTANO.Inscritos(Informacion.IdDependencia, Informacion.CicloCorto(), Informacion.NumeroPeriodo());
-                object contenidoJsonIns = cServicioZALTANO.DeserializarJson<Dictionary<string, List<Alumno>>>(jsonInscritos);
+                cServicioZALTANO servicioZALTANO = new cServicioZALTANO(Informacion.Prueba);
+                string jsonInscritos = servicioZALTANO.Inscritos(Informacion.IdDependencia, Informacion.CicloCorto(), Informacion.NumeroPeriodo());
+                object contenidoJsonIns = servicioZALTANO.DeserializarJson<Dictionary<string, List<Alumno>>>(jsonInscritos);
                 List<Grupo> gruposZALTANOInscripcion = new List<Grupo>();
                 if (contenidoJsonIns is Dictionary<string, List<Alumno>>)
                 {
@@ -523,11 +523,11 @@ namespace ActualizaGruposDeIngles
         {
             try
             {
-                cServicioZALTANO cServicioZALTANO = new cServicioZALTANO(Informacion.Prueba);
-                string json = cServicioZALTANO.EstatusAlumno(alumno.ClaveUnica, Informacion.IdDependencia);
+                cServicioZALTANO servicioZALTANO = new cServicioZALTANO(Informacion.Prueba);
+                string json = servicioZALTANO.EstatusAlumno(alumno.ClaveUnica, Informacion.IdDependencia);
                 AgruparHorarioJson(ref json);
                 Grupo grupo = new Grupo();
-                object contenidoJson = cServicioZALTANO.DeserializarJson<Grupo>(json);
+                object contenidoJson = servicioZALTANO.DeserializarJson<Grupo>(json);
                 if (contenidoJson is Grupo)
                 {
                     grupo = (Grupo)contenidoJson;
@@ -611,14 +611,14 @@ namespace ActualizaGruposDeIngles
 
         private void AgruparHorarioJson(ref string json)
         {
-            string Valores1 = "\\\"horaLu\\\":";
-            string Valores2 = "\\\"horaSa\\\":\\\"(.*?)\\\"";
+            string inicioHorario = "\\\"horaLu\\\":";
+            string finHorario = "\\\"horaSa\\\":\\\"(.*?)\\\"";
             // Closes the wrapper after the Saturday value. Both patterns match escaped quotes, so
             // they act on JSON that is embedded as an escaped string.
-            json = Regex.Replace(json, Valores2, match => match.Value + "}");
+            json = Regex.Replace(json, finHorario, match => match.Value + "}");
             // Opens a horario object just before the Monday key, so horaLu through horaSa must
             // come in that order and be next to each other.
-            json = Regex.Replace(json, Valores1, match => "\"horario\":{" + match.Value);
+            json = Regex.Replace(json, inicioHorario, match => "\"horario\":{" + match.Value);
         }
         #endregion
     }

@@ -167,14 +167,14 @@ namespace ActualizaGruposDeIngles
         private void ProgresoActualizado(int progreso, string mensaje)
         {
             //El progreso se define respecto al total de grupos. Se le resta en uno por que empieza en 0
-            PictureBox[] Picturebox = { pictureBoxAVANCE1, pictureBoxAVANCE2, pictureBoxAVANCE3, pictureBoxAVANCE4, pictureBoxAVANCE5 };
+            PictureBox[] cajasAvance = { pictureBoxAVANCE1, pictureBoxAVANCE2, pictureBoxAVANCE3, pictureBoxAVANCE4, pictureBoxAVANCE5 };
             // Each box covers 16 points of progress, starting from 1. For example, 40 gives (40 -
             // 1) / 16 = 2, so boxes 0 and 1 turn green, box 2 turquoise and boxes 3 and 4 stay the
             // background color. 100 gives 6, which is past the last index, so all five boxes are
             // green.
             int intermedios = (progreso - 1) / 16;
             
-            for (int i = 0; i < Picturebox.Length; i++)
+            for (int i = 0; i < cajasAvance.Length; i++)
             {
                 Color color = Color.FromArgb(214, 221, 231);//El color de fondo del formulario
                 // With progress 0 or less, every box is shown in the form's background color, so
@@ -184,13 +184,13 @@ namespace ActualizaGruposDeIngles
                     color = (i == intermedios) ? Color.PaleTurquoise : (i > intermedios) ?
                          Color.FromArgb(214, 221, 231) :
                          Color.GreenYellow;
-                    Picturebox[i].BackColor = color;
-                    Picturebox[i].Visible = true;
+                    cajasAvance[i].BackColor = color;
+                    cajasAvance[i].Visible = true;
                 }
                 else
                 {
-                    Picturebox[i].BackColor = color;
-                    Picturebox[i].Visible = true;
+                    cajasAvance[i].BackColor = color;
+                    cajasAvance[i].Visible = true;
                 }
             }
             textBoxEspera.Text = mensaje;

@@ -97,9 +97,9 @@ namespace ActualizaGruposDeIngles
             using (SqlCommand comando = new SqlCommand(txt_consulta, conexion))
             {
                 conexion.Open();
-                using (SqlDataAdapter adapBDMovInformacion = new SqlDataAdapter(comando))
+                using (SqlDataAdapter adaptador = new SqlDataAdapter(comando))
                 {
-                    adapBDMovInformacion.Fill(consulta);
+                    adaptador.Fill(consulta);
                 }
                 conexion.Close();
             }
