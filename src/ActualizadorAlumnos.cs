@@ -84,8 +84,7 @@ namespace ActualizaGruposDeIngles
             // is EXISTE whenever exactly one registration exists; two or more rows are INCORRECTO
             // and are removed as well. The filled keys then feed the log and grid.
             Enumeradores.Registro registro = BuscarInscripcionAlumno(alumno, ref claveMateria, ref nombreMateria, ref claveGrupo);
-            Enumeradores.Log log = Enumeradores.Log.SIN_INSCRIPCION;
-            log = ProcesarAlumnoNoInscrito(alumno, registro);
+            Enumeradores.Log log = ProcesarAlumnoNoInscrito(alumno, registro);
             // Only real changes reach the audit log. SIN_INSCRIPCION and SIN_MODIFICACION are
             // still shown on screen.
             if (log != Enumeradores.Log.SIN_INSCRIPCION && log != Enumeradores.Log.SIN_MODIFICACION)
@@ -98,8 +97,7 @@ namespace ActualizaGruposDeIngles
             // The group keys arrive already filled, so the stored row is compared against them
             // rather than copied into them.
             Enumeradores.Registro registro = BuscarInscripcionAlumno(alumno, ref claveMateria, ref nombreMateria, ref claveGrupo);
-            Enumeradores.Log log = Enumeradores.Log.SIN_INSCRIPCION;
-            log = ProcesarAlumnoInscrito(alumno, claveMateria, claveGrupo, registro);
+            Enumeradores.Log log = ProcesarAlumnoInscrito(alumno, claveMateria, claveGrupo, registro);
             if (log != Enumeradores.Log.SIN_INSCRIPCION && log != Enumeradores.Log.SIN_MODIFICACION)
                 GuardaLogInscripciones(alumno, claveMateria, claveGrupo, log);
             ActualizaDgvAlumnosActualizados.Invoke(alumno, nombreMateria, claveGrupo, log);
@@ -246,13 +244,11 @@ namespace ActualizaGruposDeIngles
 
         private bool ComparaHoras(DateTime inicioIngles, DateTime finIngles, DateTime inicioMateria, DateTime finMateria)
         {
-            bool hayEmpalme = false;
             // Comparisons are strict. English 8:00–9:00 against 8:30–10:00 is a clash, because
             // 8:00 < 8:30 and 9:00 > 8:30, and so is any class that starts at the same hour.
             // Against 9:00–10:00 it is not, because touching ends do not overlap.
-            hayEmpalme = (inicioIngles == inicioMateria) || (inicioIngles < inicioMateria && finIngles > inicioMateria)
+            return (inicioIngles == inicioMateria) || (inicioIngles < inicioMateria && finIngles > inicioMateria)
                 || ((inicioIngles > inicioMateria && inicioIngles < finMateria));
-            return hayEmpalme;
         }
 
         private void GuardaLogInscripciones(Alumno alumno, string claveMateria, string claveGrupo, Enumeradores.Log log)

@@ -213,11 +213,9 @@ namespace ActualizaGruposDeIngles
         private void WorkerActualizarGrupos_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             // Actualiza la barra de progreso y el mensaje en la interfaz de usuario
-            int progress = e.ProgressPercentage;
-            object status = e.UserState;
             // UserState is always the step name passed by CalcularAvanceSeccion, so it is never
             // null here.
-            ProgresoActualizado?.Invoke(progress, status.ToString());
+            ProgresoActualizado?.Invoke(e.ProgressPercentage, e.UserState.ToString());
         }
 
         private void WorkerActualizarGrupos_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)

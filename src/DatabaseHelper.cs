@@ -89,7 +89,7 @@ namespace ActualizaGruposDeIngles
         internal static void CalculaCicloPeriodo()                                                      //Función para calcular el ciclo escolar y periodo.
         {
             DateTime today = DateTime.Now;
-            Informacion.Periodo = Convert.ToInt32(today.Month) >= 7 ? "S1" : "S2";
+            Informacion.Periodo = today.Month >= 7 ? "S1" : "S2";
 
             Informacion.ClaveCicloEscolar = (Informacion.Periodo == "S1") ?
                 (today.Year + "-" + (today.Year+1).ToString()) : 

@@ -37,7 +37,7 @@ namespace ActualizaGruposDeIngles
             // does not.
             int[] errores = { 102, 104, 105, 110 };
 
-            if (errores.Contains<int>(Codigo))
+            if (errores.Contains(Codigo))
                 return true;
 
             return false;
