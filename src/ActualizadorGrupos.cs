@@ -611,8 +611,8 @@ namespace ActualizaGruposDeIngles
         {
             string inicioHorario = "\\\"horaLu\\\":";
             string finHorario = "\\\"horaSa\\\":\\\"(.*?)\\\"";
-            // Closes the wrapper after the Saturday value. Both patterns match escaped quotes, so
-            // they act on JSON that is embedded as an escaped string.
+            // Closes the wrapper after the Saturday value. In a regular expression \" is a plain
+            // quote, so both patterns match the service's plain JSON.
             json = Regex.Replace(json, finHorario, match => match.Value + "}");
             // Opens a horario object just before the Monday key, so horaLu through horaSa must
             // come in that order and be next to each other.

@@ -220,7 +220,7 @@ namespace ActualizaGruposDeIngles
                 if (resultado.Rows.Count > 0)
                 {
                     Informacion.MateriasIngles = new HashSet<Materia>();
-                    // Modular is simply the 1-based position in query order; there is no ORDER BY,
+                    // Nivel is simply the 1-based position in query order; there is no ORDER BY,
                     // so the numbering can vary between runs. Materia does not override equality,
                     // so the HashSet does not remove duplicates by key.
                     short cont = 1;

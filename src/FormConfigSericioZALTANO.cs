@@ -57,7 +57,7 @@ namespace ActualizaGruposDeIngles
             try
             {
                 // The UPDATE has no WHERE, so every row of dbo.Facultad gets the same value. The
-                // value can only be "1" or "0" from line 162.
+                // value can only be "1" or "0", from the radio buttons.
                 consultaDatos(ref update, "UPDATE dbo.Facultad SET ServicioZaltano = " + valor);
                 todo_bien = true;
             }

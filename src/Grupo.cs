@@ -59,8 +59,8 @@ namespace ActualizaGruposDeIngles
         /// <param name="datosGrupo"></param>
         public Grupo(string[] datosGrupo)
         {
-            // Indexes 0 to 2 are the keys. At most six schedule values follow, which is three
-            // day/start-hour pairs. Anything after them is ignored.
+            // Indexes 0 to 2 are the keys. At most six schedule values follow, one per day from
+            // Monday to Saturday. Anything after them is ignored.
             var horario = datosGrupo.Skip(3).Take(6).ToArray();
             ClaveMateria = datosGrupo[0];
             ClaveGrupo = datosGrupo[1];
