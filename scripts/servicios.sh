@@ -36,12 +36,11 @@ DO $$ BEGIN CREATE ROLE facultad LOGIN PASSWORD 'facultad'; EXCEPTION WHEN dupli
 CREATE DATABASE facultad OWNER facultad;
 SQL
   mes=$(date +%-m); anio=$(date +%Y)
-  if [ "$mes" -ge 7 ]; then periodo=S1; ciclo="$anio-$((anio + 1))"; inicio="$anio-08-03"; fin="$anio-12-11"
-  else periodo=S2; ciclo="$((anio - 1))-$anio"; inicio="$anio-01-19"; fin="$anio-06-05"; fi
+  if [ "$mes" -ge 7 ]; then periodo=S1; ciclo="$anio-$((anio + 1))"; else periodo=S2; ciclo="$((anio - 1))-$anio"; fi
   psql_facultad() { PGPASSWORD=facultad PGOPTIONS='-c search_path=dbo' psql -h 127.0.0.1 -U facultad -d facultad -q -v ON_ERROR_STOP=1 "$@"; }
   psql_facultad -c 'CREATE SCHEMA dbo'
   psql_facultad -f "$RAIZ/db/schema.sql"
-  psql_facultad -v ciclo="$ciclo" -v periodo="$periodo" -v inicio="$inicio" -v fin="$fin" -f "$RAIZ/stubs/datos.sql"
+  psql_facultad -v ciclo="$ciclo" -v periodo="$periodo" -f "$RAIZ/stubs/datos.sql"
 fi
 
 # The stand-ins.

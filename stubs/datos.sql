@@ -1,6 +1,6 @@
 -- Sample data of one faculty for the SQL Server stand-in, loaded into PostgreSQL by
--- scripts/servicios.sh with the current term: psql -v ciclo=... -v periodo=... -v inicio=... -v fin=...
--- It meets stubs/Zaltano/datos.json so that every job can be seen working.
+-- scripts/servicios.sh with the current term: psql -v ciclo=... -v periodo=...; the term's dates follow
+-- from them. It meets stubs/Zaltano/datos.json so that every process can be seen working.
 INSERT INTO dbo.Facultad VALUES ('FACULTAD-DE-INGENIERIA', '24', 0);
 
 INSERT INTO dbo.Carreras VALUES ('ICO'), ('IME');
@@ -10,7 +10,9 @@ INSERT INTO dbo.Materias VALUES
 INSERT INTO dbo.MateriasxPlanEstudio VALUES
     ('ICO', '2018', 'I101'), ('ICO', '2018', 'I102'), ('ICO', '2018', 'I103'), ('ICO', '2018', 'M201'),
     ('IME', '2018', 'I101');
-INSERT INTO dbo.CiclosEscolares VALUES (:'ciclo', :'periodo', :'inicio', :'fin');
+INSERT INTO dbo.CiclosEscolares VALUES (:'ciclo', :'periodo',
+    (split_part(:'ciclo', '-', CASE :'periodo' WHEN 'S1' THEN 1 ELSE 2 END) || CASE :'periodo' WHEN 'S1' THEN '-08-03' ELSE '-01-19' END)::date,
+    (split_part(:'ciclo', '-', CASE :'periodo' WHEN 'S1' THEN 1 ELSE 2 END) || CASE :'periodo' WHEN 'S1' THEN '-12-11' ELSE '-06-05' END)::date);
 
 INSERT INTO dbo.salones (clave_salon, nombre, capacidad, ubicacion, tipo_aula, activa, control_de_acceso) VALUES
     ('A1', 'AULA A1', 40, 'EDIFICIO A', 1, 1, 0), ('A2', 'AULA A2', 40, 'EDIFICIO A', 1, 1, 0),

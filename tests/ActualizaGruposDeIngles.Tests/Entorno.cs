@@ -36,13 +36,9 @@ namespace ActualizaGruposDeIngles.Tests
         {
             Informacion.ReiniciarInformacion();
             DatabaseHelper.CalculaCicloPeriodo();
-            bool s1 = Informacion.Periodo == "S1";
-            int anio = DateTime.Now.Year;
             string datos = File.ReadAllText("datos.sql")
                 .Replace(":'ciclo'", "'" + Informacion.ClaveCicloEscolar + "'")
-                .Replace(":'periodo'", "'" + Informacion.Periodo + "'")
-                .Replace(":'inicio'", "'" + anio + (s1 ? "-08-03'" : "-01-19'"))
-                .Replace(":'fin'", "'" + anio + (s1 ? "-12-11'" : "-06-05'"));
+                .Replace(":'periodo'", "'" + Informacion.Periodo + "'");
             Consulta(@"TRUNCATE dbo.Facultad, dbo.Carreras, dbo.PlanesEstudios, dbo.Materias, dbo.MateriasxPlanEstudio,
                 dbo.CiclosEscolares, dbo.salones, dbo.Profesores, dbo.ProfesoresMateriasHorario, dbo.AlumnosCarreras,
                 dbo.AlumnosInscripciones, dbo.AlumnosPre_Inscripciones, dbo.LogInscripciones;" + datos);
